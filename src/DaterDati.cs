@@ -12,6 +12,7 @@ public class DaterDati : MonoBehaviour
         string nome = string.Empty;
         switch (mondo)
         {
+            case 0:
             case 1:				// mondo 
                 switch (indo)	// 12 business
                 {

@@ -47,3 +47,19 @@ public sealed class Play
 		return Path.Combine(folder, name);
 	}
 }
+
+public static class Saves
+{
+	/// <summary>Moves the saved time of a world file back, as if the game had been away that long.</summary>
+	public static void Away(string file, int seconds, string booster = null)
+	{
+		string[] lines = File.ReadAllLines(file);
+		lines[0] = DateTime.Parse(lines[0], CultureInfo.InvariantCulture).AddSeconds(-seconds).ToString(CultureInfo.InvariantCulture);
+		if (booster != null)
+		{
+			lines[7] = "True";
+			lines[8] = booster;
+		}
+		File.WriteAllLines(file, lines);
+	}
+}

@@ -89,11 +89,16 @@ public static class Commands
 		EngineLoop.Guard(() => method.Invoke(script, values));
 	}
 
-	/// <summary>The script's public fields, one a line: texts, on/off, values and sprites.</summary>
+	/// <summary>The public fields of the scene's script of that type, one a line: texts, on/off, values and sprites.</summary>
 	public static string Show(string typeName)
 	{
+		return Show(Scenes.Find(typeName));
+	}
+
+	/// <summary>The script's fields; a list of scripts, such as a game's tiles, shows each tile's own fields.</summary>
+	private static string Show(MonoBehaviour script)
+	{
 		StringBuilder text = new StringBuilder();
-		MonoBehaviour script = Scenes.Find(typeName);
 		foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 		{
 			object value = field.GetValue(script);
@@ -101,7 +106,9 @@ public static class Commands
 			{
 				for (int i = 0; i < array.Length; i++)
 				{
-					text.Append(Line(field.Name + "[" + i + "]", array.GetValue(i)));
+					text.Append(array.GetValue(i) is MonoBehaviour tile
+						? field.Name + "[" + i + "] = {" + Show(tile).TrimEnd().Replace("\n", "; ") + "}\n"
+						: Line(field.Name + "[" + i + "]", array.GetValue(i)));
 				}
 			}
 			else

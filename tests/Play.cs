@@ -1,6 +1,9 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Net.Http;
+using Microsoft.AspNetCore.Builder;
 using UnityEngine;
 using Xunit;
 
@@ -8,18 +11,19 @@ using Xunit;
 
 /// <summary>
 /// The game started as the example starts it, in a save folder of its own (or a given one, to
-/// start again), with its requests sent to a closed port on this machine.
+/// start again). Its requests go to the score server stand-in and its pings to this machine when
+/// asked, and otherwise to a closed port on this machine, with no ping sent.
 /// </summary>
 public sealed class Play
 {
 	public readonly string folder;
 
-	public Play(string folder = null)
+	public Play(string folder = null, bool online = false)
 	{
 		this.folder = folder ?? Directory.CreateTempSubdirectory("game").FullName;
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", this.folder);
-		Environment.SetEnvironmentVariable("WWW_PROXY", "http://127.0.0.1:9");
-		Environment.SetEnvironmentVariable("PING_ADDRESS", null);
+		Environment.SetEnvironmentVariable("WWW_PROXY", online ? Server.url : "http://127.0.0.1:9");
+		Environment.SetEnvironmentVariable("PING_ADDRESS", online ? "127.0.0.1" : null);
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		EngineLoop.quitRequested = false;
 		Input.mouseButtonHeld = false;
@@ -61,5 +65,28 @@ public static class Saves
 			lines[8] = booster;
 		}
 		File.WriteAllLines(file, lines);
+	}
+}
+
+/// <summary>The score server stand-in, started once on a free loopback port.</summary>
+public static class Server
+{
+	private static readonly WebApplication app = Start();
+	public static readonly string url = app.Urls.First();
+
+	private static WebApplication Start()
+	{
+		WebApplication server = ScoreServer.Build(new[] { "--urls", "http://127.0.0.1:0" });
+		server.StartAsync().Wait();
+		return server;
+	}
+
+	/// <summary>A request of the test's own, e.g. "AddScoreM1.php?idh=0&amp;puntih=5&amp;nickh=Bob".</summary>
+	public static string Get(string file)
+	{
+		using (HttpClient client = new HttpClient())
+		{
+			return client.GetStringAsync(url + "/leaderboard/" + file).Result;
+		}
 	}
 }

@@ -1009,6 +1009,7 @@ public class Gestore : MonoBehaviour
 	{
 		chiudiupgradecorrente ();
         AttivaanimazioCentrale ();
+        HideFastUpgradePanel();
 
 		SalvaInfo ();
 

@@ -90,3 +90,25 @@ public static class Server
 		}
 	}
 }
+
+/// <summary>What the game prints while it is open.</summary>
+public sealed class Output : IDisposable
+{
+	private readonly TextWriter console = Console.Out;
+	private readonly StringWriter printed = new StringWriter();
+
+	public Output()
+	{
+		Console.SetOut(printed);
+	}
+
+	public string text
+	{
+		get { return printed.ToString(); }
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(console);
+	}
+}

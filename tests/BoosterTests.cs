@@ -5,19 +5,10 @@ using Xunit;
 
 public class BoosterTests
 {
-	private static Play WorldOneWithLemonade()
-	{
-		Play play = new Play();
-		play.game.IniziaMondo(1);
-		play.game.Az_butStart();
-		play.Wait(5.1f);
-		return play;
-	}
-
 	[Fact]
 	public void AnAdGivesTenMinutesOfDoubleEarningsWithItsTimeBar()
 	{
-		Play play = WorldOneWithLemonade();
+		Play play = Play.WorldOneWithLemonade();
 		play.game.MostraX2Panel();
 		Assert.True(play.game.objLanciaX2Panel.activeSelf);
 		Assert.True(play.game.objTVIconLanciaX2Panel.activeSelf);
@@ -38,7 +29,7 @@ public class BoosterTests
 	[Fact]
 	public void AnAdEndsTheRunningUpgradeAtOnce()
 	{
-		Play play = WorldOneWithLemonade();
+		Play play = Play.WorldOneWithLemonade();
 		play.game.Az_butStart();
 		play.Wait(40f);
 		play.game.startSvotamag();
@@ -59,7 +50,7 @@ public class BoosterTests
 	[Fact]
 	public void EachCoinBuysOneUseAndWithNoneLeftTheInAppPanelOpens()
 	{
-		Play play = WorldOneWithLemonade();
+		Play play = Play.WorldOneWithLemonade();
 		play.Wait(30f);
 		play.game.startSvotamag();
 		play.Wait(1f);

@@ -4,15 +4,6 @@ using Xunit;
 
 public class BusinessTests
 {
-	private static Play WorldOneWithLemonade()
-	{
-		Play play = new Play();
-		play.game.IniziaMondo(1);
-		play.game.Az_butStart();
-		play.Wait(5.1f);
-		return play;
-	}
-
 	[Fact]
 	public void StartingABusinessSpendsItsCostAndRaisesTheLevelAfterTheCountdown()
 	{
@@ -50,7 +41,7 @@ public class BusinessTests
 	[Fact]
 	public void StorageFillsUpToItsMaximumAndEmptiesIntoCashDigitByDigit()
 	{
-		Play play = WorldOneWithLemonade();
+		Play play = Play.WorldOneWithLemonade();
 		play.Wait(60f);
 		Assert.Equal("$ 79", play.game.txt_inmagazzino.text);
 		Gestore_Colonna column = play.Get<Gestore_Colonna>();
@@ -137,7 +128,7 @@ public class BusinessTests
 	[Fact]
 	public void ResumingAddsWhatWasEarnedAway()
 	{
-		Play play = WorldOneWithLemonade();
+		Play play = Play.WorldOneWithLemonade();
 		Commands.Run("pause");
 		Saves.Away(play.File("M1info.txt"), 40);
 		Commands.Run("resume");
@@ -147,7 +138,7 @@ public class BusinessTests
 	[Fact]
 	public void ReopeningAWorldAddsDoubleEarningsWhileBoosterTimeLasts()
 	{
-		Play play = WorldOneWithLemonade();
+		Play play = Play.WorldOneWithLemonade();
 		play.game.InFaseMenu();
 		Saves.Away(play.File("M1info.txt"), 40, "20");
 		play.game.IniziaMondo(1);

@@ -7,10 +7,7 @@ public class MiniGameTests
 	/// <summary>World 1 with its first business open, earning 79 a minute, and one mini-game started.</summary>
 	private static Play Started(int game)
 	{
-		Play play = new Play();
-		play.game.IniziaMondo(1);
-		play.game.Az_butStart();
-		play.Wait(5.1f);
+		Play play = Play.WorldOneWithLemonade();
 		play.game.LanciaMinigame();
 		play.Get<GestMinigames>().SpecificoMinigame(game);
 		play.Get<GestMinigames>().startaTimeMinigame();

@@ -31,6 +31,16 @@ public sealed class Play
 		Wait(0.6f);
 	}
 
+	/// <summary>World 1 with its first business, Lemonade, open at level 1.</summary>
+	public static Play WorldOneWithLemonade()
+	{
+		Play play = new Play();
+		play.game.IniziaMondo(1);
+		play.game.Az_butStart();
+		play.Wait(5.1f);
+		return play;
+	}
+
 	public Gestore game
 	{
 		get { return Scenes.Get<Gestore>(); }

@@ -83,7 +83,7 @@ namespace UnityEngine
 			}
 			catch (Exception)
 			{
-				isDone = false;
+				// No answer: the ping stays not done, as on a machine with no network.
 			}
 		}
 	}

@@ -21,37 +21,44 @@ public static class Commands
 		{
 			return true;
 		}
-		switch (words[0])
+		try
 		{
-			case "wait":
-				Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
-				break;
-			case "mouse":
-				Input.mousePosition = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), 0f);
-				break;
-			case "press":
-				Input.mouseButtonHeld = true;
-				break;
-			case "release":
-				Input.mouseButtonHeld = false;
-				break;
-			case "key":
-				Input.PressKey(Enum.Parse<KeyCode>(words[1], true));
-				break;
-			case "show":
-				Console.Write(Show(words[1]));
-				break;
-			case "pause":
-				EngineLoop.SendToAll("OnApplicationPause", true);
-				break;
-			case "resume":
-				EngineLoop.SendToAll("OnApplicationPause", false);
-				break;
-			case "quit":
-				return false;
-			default:
-				Call(words[0], line.Trim().Substring(words[0].Length).Trim());
-				break;
+			switch (words[0])
+			{
+				case "wait":
+					Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
+					break;
+				case "mouse":
+					Input.mousePosition = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), 0f);
+					break;
+				case "press":
+					Input.mouseButtonHeld = true;
+					break;
+				case "release":
+					Input.mouseButtonHeld = false;
+					break;
+				case "key":
+					Input.PressKey(Enum.Parse<KeyCode>(words[1], true));
+					break;
+				case "show":
+					Console.Write(Show(words[1]));
+					break;
+				case "pause":
+					EngineLoop.SendToAll("OnApplicationPause", true);
+					break;
+				case "resume":
+					EngineLoop.SendToAll("OnApplicationPause", false);
+					break;
+				case "quit":
+					return false;
+				default:
+					Call(words[0], line.Trim().Substring(words[0].Length).Trim());
+					break;
+			}
+		}
+		catch (Exception)
+		{
+			Console.WriteLine("Can't run: " + line.Trim());
 		}
 		return !EngineLoop.quitRequested;
 	}
@@ -94,7 +101,7 @@ public static class Commands
 		return Show(Scenes.Find(typeName));
 	}
 
-	/// <summary>The script's fields; a list of scripts, such as a game's tiles, shows each tile's own fields.</summary>
+	/// <summary>The script's fields; a tile, or a list of them, shows each tile's own fields.</summary>
 	private static string Show(MonoBehaviour script)
 	{
 		StringBuilder text = new StringBuilder();
@@ -106,9 +113,13 @@ public static class Commands
 				for (int i = 0; i < array.Length; i++)
 				{
 					text.Append(array.GetValue(i) is MonoBehaviour tile
-						? field.Name + "[" + i + "] = {" + Show(tile).TrimEnd().Replace("\n", "; ") + "}\n"
+						? Tile(field.Name + "[" + i + "]", tile)
 						: Line(field.Name + "[" + i + "]", array.GetValue(i)));
 				}
+			}
+			else if (value is MonoBehaviour tile && Scenes.ownObjects.Contains(tile.GetType()))
+			{
+				text.Append(Tile(field.Name, tile));
 			}
 			else
 			{
@@ -116,6 +127,11 @@ public static class Commands
 			}
 		}
 		return text.ToString();
+	}
+
+	private static string Tile(string name, MonoBehaviour tile)
+	{
+		return name + " = {" + Show(tile).TrimEnd().Replace("\n", "; ") + "}\n";
 	}
 
 	private static string Line(string name, object value)

@@ -18,7 +18,7 @@ public static class Scenes
 		{ "imgpippoli", 6 }, { "txtBottoni", 4 }, { "txtNome", 10 }, { "txtPunti", 10 }, { "txtPosizio", 10 },
 		{ "MoneteInterne", 20 }, { "MoneteSparse", 20 }, { "sfondomondo", 3 }
 	};
-	private static readonly Type[] ownObjects = { typeof(loaderscena), typeof(GMiniBusRiord), typeof(GminiGBusAccoppia), typeof(GminiGBusSort) };
+	public static readonly Type[] ownObjects = { typeof(loaderscena), typeof(GMiniBusRiord), typeof(GminiGBusAccoppia), typeof(GminiGBusSort) };
 	private static Dictionary<Type, MonoBehaviour> scripts;
 
 	/// <summary>Starts the game in the Splash scene; the scripts ask for the next ones.</summary>

@@ -1065,7 +1065,7 @@ public class Gestore : MonoBehaviour
     public void SalvaUnlock()
     {
         string path = string.Empty;
-        path = Application.persistentDataPath + "locker.txt";
+        path = Application.persistentDataPath + "/locker.txt";
         if (path != string.Empty)
         {
             StreamWriter writer = new StreamWriter(path);
@@ -1080,7 +1080,7 @@ public class Gestore : MonoBehaviour
     public void ApriUnlock()
     {
         string path = string.Empty;
-        path = Application.persistentDataPath + "locker.txt";
+        path = Application.persistentDataPath + "/locker.txt";
         if (File.Exists(path))
         {
             StreamReader reader = new StreamReader(path);
@@ -1107,7 +1107,7 @@ public class Gestore : MonoBehaviour
 		path = Application.persistentDataPath + "/M" + mondoCorrente.ToString () + "info.txt";
 		if (path != string.Empty)
         {
-            StreamWriter writer = new StreamWriter(path);
+            StreamWriter writer = new StreamWriter(path + ".tmp");
 
 
             //data attuale
@@ -1160,6 +1160,20 @@ public class Gestore : MonoBehaviour
 
             writer.Flush();
             writer.Close();
+            sostituisciSalvataggio(path);
+        }
+    }
+
+    //the save written whole takes the old one's place at once, so a save cut short leaves the old one
+    private void sostituisciSalvataggio(string path)
+    {
+        if (File.Exists(path))
+        {
+            File.Replace(path + ".tmp", path, null);
+        }
+        else
+        {
+            File.Move(path + ".tmp", path);
         }
     }
 
@@ -1773,7 +1787,7 @@ public class Gestore : MonoBehaviour
 		path = Application.persistentDataPath + "/classer.txt";
 		if (path != string.Empty)
 		{
-			StreamWriter writer = new StreamWriter(path);
+			StreamWriter writer = new StreamWriter(path + ".tmp");
 
 			writer.WriteLine(string.Empty + myidM1);
 			writer.WriteLine(string.Empty + myidM2);
@@ -1792,6 +1806,7 @@ public class Gestore : MonoBehaviour
 
 			writer.Flush();
 			writer.Close();
+			sostituisciSalvataggio(path);
 		}
 	}
 
@@ -1945,7 +1960,7 @@ public class Gestore : MonoBehaviour
         MyMondoCentro.neverIndixed = true;
         MyMondoCentro.impostaIndice(0);
 
-		analytico_Restarto (mondoCorrente);
+		analytico_Restarto (mondoCorrente - 1);
     }
 
     private void Attivamenuexit()

@@ -24,10 +24,12 @@ public class Gestore_Colonna : MonoBehaviour {
         { return; }
         float cvalo = monete / maxmonete;
         int cico = (int)((float)LeMonete.Length * cvalo);
-        // Clamps overfull storage so the index never passes the array end; a negative ratio leaves
-        // the loop empty and hides all coins.
+        // Clamps overfull storage so the index never passes the array end, and a negative ratio to
+        // zero so all coins are hidden.
         if(cico > LeMonete.Length)
         { cico = LeMonete.Length; }
+        if(cico < 0)
+        { cico = 0; }
         for (int x = 0; x < cico; x++)
         {
             LeMonete[x].SetActive(true);

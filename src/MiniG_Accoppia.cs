@@ -175,12 +175,15 @@ public class MiniG_Accoppia : MonoBehaviour {
 		int revenuoMore = MyGestore.revenueMinigameMore;
 		objGameOver.SetActive (true);
 		objButCloseMinigame.SetActive (true);
-		// A tile still held when time ends is sent back to its start.
+		// A tile still held when time ends is sent back to its start and let go, so its release
+		// matches nothing.
 		if (inselezioneUp) {
 			myGMiniBusSu [lastSelectedUp].riposizionaOrigine ();
+			inselezioneUp = false;
 		}
 		if (inselezioneDown) {
 			myGMiniBusgiu [lastSelectedDown].riposizionaOrigine ();
+			inselezioneDown = false;
 		}
 		startedTime = false;
 		if (completo) {
@@ -247,7 +250,7 @@ public class MiniG_Accoppia : MonoBehaviour {
 		}
 		// The tile always returns home; a correct match then hides both tiles instead.
 		myGMiniBusSu [lastSelectedUp].riposizionaOrigine ();
-		if (indfalso>=0) {
+		if (indfalso>=0 && inselezioneUp) {
 			int indfalso2 = myGMiniBusgiu [indfalso].indice;
 			if (indfalso2 == myGMiniBusSu [lastSelectedUp].indice) {
 				objBusSu [lastSelectedUp].SetActive (false);
@@ -318,7 +321,7 @@ public class MiniG_Accoppia : MonoBehaviour {
 			}
 		}
 		myGMiniBusgiu [lastSelectedDown].riposizionaOrigine ();
-		if (indfalso>=0) {
+		if (indfalso>=0 && inselezioneDown) {
 			int indfalso2 = myGMiniBusSu [indfalso].indice;
 			if (indfalso2 == myGMiniBusgiu [lastSelectedDown].indice) {
 				objBusGiu [lastSelectedDown].SetActive (false);

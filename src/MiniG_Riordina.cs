@@ -182,8 +182,10 @@ public class MiniG_Riordina : MonoBehaviour {
 		int revenuoMore = MyGestore.revenueMinigameMore;
 		objGameOver.SetActive (true);
 		objButCloseMinigame.SetActive (true);
+		// A tile still held when time ends goes back and is let go, so its release swaps nothing.
 		if (inselezione) {
 			objBus [lastSelected].transform.position = new Vector2 (xposini, yposini);
+			inselezione = false;
 		}
 		startedTime = false;
 		if (completo) {
@@ -216,10 +218,13 @@ public class MiniG_Riordina : MonoBehaviour {
 		inselezione=true;
 	}
 	/// <summary>
-	/// Nearest start position wins with no distance limit, so every drop swaps with some tile,
-	/// possibly itself.
+	/// Nearest start position wins with no distance limit, so every drop of a held tile swaps with
+	/// some tile, possibly itself.
 	/// </summary>
 	public void RilasciaBusser(){
+		if (!inselezione) {
+			return;
+		}
 		xpos=Input.mousePosition.x;
 		ypos=Input.mousePosition.y;
 		int indfalso = 0;

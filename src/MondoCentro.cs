@@ -569,11 +569,11 @@ public class MondoCentro : MonoBehaviour {
     {
         if(Mygestore.LivelloBusiness[Mygestore.indicecorrente] == 0)
         {
+            imgCentralObj.color = new Color(1, 1, 1, 0.5f);
+            imgDollaroLivello.color = new Color(1, 1, 1, 0.5f);
             if (!Mygestore.InUpgradeLivello[Mygestore.indicecorrente])
             {
                 MyExtraCentrale.butStartbussiness.SetActive(true);
-                imgCentralObj.color = new Color(1, 1, 1, 0.5f);
-                imgDollaroLivello.color = new Color(1, 1, 1, 0.5f);
             }
             else
             {

@@ -119,7 +119,7 @@ public class BoosterTests
 			play.game.analytico_AdvX2Avv(5);
 			Assert.Contains("Analytics Water mondo=2", output.text);
 			Assert.Contains("Analytics AdvPer2 mondo=2", output.text);
-			Assert.Contains("Analytics Billionaire_3 restart=1", output.text);
+			Assert.Contains("Analytics Billionaire_2 restart=1", output.text);
 			Assert.Contains("Analytics Avventura livello=4", output.text);
 			Assert.Contains("Analytics X2Avv livello=5", output.text);
 		}

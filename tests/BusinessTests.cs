@@ -47,6 +47,8 @@ public class BusinessTests
 		Gestore_Colonna column = play.Get<Gestore_Colonna>();
 		Assert.True(column.LeMonete[7].activeSelf);
 		Assert.False(column.LeMonete[8].activeSelf);
+		column.aggiornacolonnamonete(-30f, 60f);
+		Assert.All(column.LeMonete, coin => Assert.False(coin.activeSelf));
 
 		play.Wait(30f);
 		Assert.Equal("$ 108", play.game.txt_inmagazzino.text);

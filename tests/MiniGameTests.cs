@@ -180,8 +180,14 @@ public class MiniGameTests
 		GestMinigames games = play.Get<GestMinigames>();
 		games.SpecificoMinigame(2);
 		games.startaTimeMinigame();
+		MiniG_Accoppia pairs = play.Get<MiniG_Accoppia>();
+		GminiGBusAccoppia twin = pairs.myGMiniBusgiu.First(t => t.indice == pairs.myGMiniBusSu[0].indice);
+		pairs.SelezionataBusserUp(0);
 		play.Wait(12.5f);
-		Assert.Equal("Made 0 of 12", play.Get<MiniG_Accoppia>().txtEndGame1.text);
+		Input.mousePosition = new Vector3(twin.xinipos, twin.yinipos, 0f);
+		pairs.RilasciaBusserUp();
+		Assert.Equal("Made 0 of 12", pairs.txtEndGame1.text);
+		Assert.True(pairs.objBusSu[0].activeSelf);
 		games.SpecificoMinigame(3);
 		games.startaTimeMinigame();
 		play.Wait(12.5f);

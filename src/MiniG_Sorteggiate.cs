@@ -132,6 +132,7 @@ public class MiniG_Sorteggiate : MonoBehaviour
         if (inselezione)
         {	// rimetto esatamente nella posizione vecchia
             ObjLoSorteggio.transform.position = new Vector2(xposini, yposini);
+            inselezione = false;
         }
         startedTime = false;
         if (completo)
@@ -235,7 +236,7 @@ public class MiniG_Sorteggiate : MonoBehaviour
             }
         }
         Debug.Log("aa " + pos.ToString());
-        if (pos == UltimoSorteggio)
+        if (pos == UltimoSorteggio && inselezione)
         {
             MyMiniGBus[UltimoSorteggio].imposta(UltimoSorteggio, MyGestore.mondoCorrente);
             posizionate++;

@@ -190,8 +190,14 @@ public class MiniGameTests
 		Assert.True(pairs.objBusSu[0].activeSelf);
 		games.SpecificoMinigame(3);
 		games.startaTimeMinigame();
+		MiniG_Sorteggiate draw = play.Get<MiniG_Sorteggiate>();
+		GminiGBusSort slot = draw.MyMiniGBus[draw.SorteggioMiniGSort.indice];
+		draw.SelezionataBusser();
 		play.Wait(12.5f);
-		Assert.Equal("Set 0 of 12 in Order", play.Get<MiniG_Sorteggiate>().txtEndGame1.text);
+		Input.mousePosition = new Vector3(slot.xinipos, slot.yinipos, 0f);
+		draw.RilasciaBusser();
+		Assert.Equal("Set 0 of 12 in Order", draw.txtEndGame1.text);
+		Assert.Equal(-1, slot.indice);
 		games.SpecificoMinigame(4);
 		games.startaTimeMinigame();
 		play.Wait(12.5f);

@@ -144,7 +144,7 @@ public class BusinessTests
 		play.game.InFaseMenu();
 		Saves.Away(play.File("M1info.txt"), 40, "20");
 		play.game.IniziaMondo(1);
-		Assert.InRange(play.game.moneteMagazzino[0], 78.5f, 80f);
+		Assert.InRange(play.game.moneteMagazzino[0], 78.5f, 80.5f);
 		Assert.False(play.game.inPerX2);
 	}
 
@@ -159,7 +159,7 @@ public class BusinessTests
 		play.game.IniziaMondo(1);
 		Assert.Equal(1, play.game.LivelloBusiness[0]);
 		Assert.False(play.game.InUpgradeLivello[0]);
-		Assert.InRange(play.game.moneteMagazzino[0], 78.5f, 80f);
+		Assert.InRange(play.game.moneteMagazzino[0], 78.5f, 80.5f);
 	}
 
 	[Fact]

@@ -9,7 +9,6 @@ public class Gest_Classifica : MonoBehaviour {
     public Text txtwaiter;
     public Text[] txtPosizio;
     public Text[] txtBottoni;
-    private float hFo;
     public GameObject rifer;
     
 	// Use this for initialization

@@ -1311,7 +1311,7 @@ public class Gestore : MonoBehaviour
                 }
 
                 {
-                    int temps, timerrestato;
+                    int temps;
                     float timex2Attuale;
                     for (int i = 0; i < moneteMagazzino.Length; i++)
                     {

@@ -24,7 +24,6 @@ public class MiniG_Accoppia : MonoBehaviour {
 
 	public GameObject objGameOver;
 	public GameObject BaseMinigamer;
-	private float latoIcon;
 	private float xpos;
 	private float ypos;
 	private float xposini;

@@ -22,7 +22,6 @@ public class MiniG_Riordina : MonoBehaviour {
 	public GameObject BaseMinigamer;
 	public GameObject objPreGamePanel;
 	public GameObject objButCloseMinigame;
-	private float latoIcon;
 	private float xpos;
 	private float ypos;
 	private float xposini;

@@ -18,7 +18,6 @@ public class MiniG_Sorteggiate : MonoBehaviour
     public Text txtsecondi;
     public Text txtTitoloGame;
     bool inselezione = false;
-    int lastSelected;
     public GameObject objGameOver;
     public GameObject BaseMinigamer;
     float xpos, ypos, xposini, yposini;

@@ -3,10 +3,6 @@ using UnityEngine;
 public class DaterDati : MonoBehaviour
 {
 
-    public DaterDati()
-    {
-    }
-
     public string TitoloBusiness(int mondo, int indo)
     {
         string nome = string.Empty;

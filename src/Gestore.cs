@@ -1347,7 +1347,7 @@ public class Gestore : MonoBehaviour
 
                         if (LivelloBusiness[i] > 0)
                         {
-                            moneteMagazzino[i] = moneteMagazzino[i] + earningBussAttuale[i] * ((float)temps / 60f);
+                            moneteMagazzino[i] = moneteMagazzino[i] + earningBussAttuale[i] * (temps / 60f);
 
                             moneteMagazzino[i] = moneteMagazzino[i] + earningBussAttuale[i] * (timex2Attuale/ 60f);
 

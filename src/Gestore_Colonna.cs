@@ -23,7 +23,7 @@ public class Gestore_Colonna : MonoBehaviour {
         if(maxmonete <= 0.5f)
         { return; }
         float cvalo = monete / maxmonete;
-        int cico = (int)((float)LeMonete.Length * cvalo);
+        int cico = (int)(LeMonete.Length * cvalo);
         // Clamps overfull storage so the index never passes the array end, and a negative ratio to
         // zero so all coins are hidden.
         if(cico > LeMonete.Length)

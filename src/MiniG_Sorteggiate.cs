@@ -202,7 +202,7 @@ public class MiniG_Sorteggiate : MonoBehaviour
                 cosa++;
             }
         }
-        return (float)cosa / (float)12;
+        return cosa / 12f;
     }
 
     int contatoregiusti()

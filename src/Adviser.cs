@@ -8,9 +8,7 @@ public class Adviser : MonoBehaviour {
 
 	void Awake () {
 
-		string gameId = null;
-
-		gameId = "YOUR_UNITY_ADS_GAME_ID";
+		string gameId = "YOUR_UNITY_ADS_GAME_ID";
 
 		if (!testNoAdv) {
 			if (Advertisement.isSupported && !Advertisement.isInitialized) {
@@ -25,8 +23,7 @@ public class Adviser : MonoBehaviour {
 	}
 
 	public bool prontoilVideo(){
-		bool ready = Advertisement.IsReady();
-		return ready;
+		return Advertisement.IsReady();
 	}
 
 	public void LanciaAdv(){					// colui che sveglia l'ADV Unity se ci sono le condizioni

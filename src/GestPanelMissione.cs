@@ -32,11 +32,10 @@ public class GestPanelMissione : MonoBehaviour {
     {
         objPannello.SetActive(true);
         txtlevelMission.text = "Mission : " + livvo.ToString();
-        int tEMPO = tempistica;
-        int checkore = tEMPO / 3600;
-        tEMPO -= (3600 * checkore);
-        int secmin = tEMPO / 60;
-        int secsec = tEMPO % 60;
+        int checkore = tempistica / 3600;
+        tempistica -= (3600 * checkore);
+        int secmin = tempistica / 60;
+        int secsec = tempistica % 60;
 
         string str_t = string.Empty;
 

@@ -34,11 +34,10 @@ public class GestRevenueOffline : MonoBehaviour {
         PannelloOffLine.SetActive(true);
         valoreOffline = valuerev;
         valoreOfflineX2 = valueOffX2;
-        int tEMPO = temposec;
-        int checkore = tEMPO / 3600;
-        tEMPO -= (3600*checkore);
-        int secmin = tEMPO / 60;
-        int secsec = tEMPO % 60;
+        int checkore = temposec / 3600;
+        temposec -= (3600*checkore);
+        int secmin = temposec / 60;
+        int secsec = temposec % 60;
 
         if(checkore > 0){ txtTimeOffline.text = string.Format("{0:00}h : {1:00}' : {2:00}''",checkore, secmin, secsec); }else{ txtTimeOffline.text = string.Format("{0:00}' : {1:00}''", secmin, secsec); }
 	

@@ -793,9 +793,7 @@ public class Gestore : MonoBehaviour
 
         txt_timeUpgrade.text = string.Format("{0:00}:{1:00}", minuti, secondi);
 
-        float percselef = 100 *( tempoAtt - TempoMancanteUpgradeLivello[indicecorrente] ) / tempoAtt;
-
-        slid_timeUpgrade.value = percselef;
+        slid_timeUpgrade.value = 100 *( tempoAtt - TempoMancanteUpgradeLivello[indicecorrente] ) / tempoAtt;
 
 
     }
@@ -856,12 +854,11 @@ public class Gestore : MonoBehaviour
     {
         int modulo = DollaridaAggiungere;
         int resto;
-        int dieci = 10;
         int iii = 1;
 
         for (int i = 0; i < 9; i++)
         {
-            resto = modulo % dieci;
+            resto = modulo % 10;
             if (resto > 0)
             {
                 DollaridaAggiungere = DollaridaAggiungere - iii;
@@ -2034,7 +2031,6 @@ public class Gestore : MonoBehaviour
 
 	public int revenueMiniGame(int indGame, int secrimasti, float percris,bool risolto)
 	{
-		int doll = 0;
 		revenueMinigameBase = 0;
 		revenueMinigameMore = 0;
 		float passiveImax = 0;
@@ -2062,7 +2058,7 @@ public class Gestore : MonoBehaviour
 		} 
 
 
-		return doll;
+		return 0;
 
 	}
     public void MostraX2Panel()

@@ -15,7 +15,6 @@ public class gest_barraTime : MonoBehaviour {
 
         // Fills the slider with the share tempo / maxtempo; a maxtempo of zero gives an infinite
         // or NaN value.
-        float pezzo = tempo / maxtempo;
-        barraslid.value = pezzo;
+        barraslid.value = tempo / maxtempo;
     }
 }

@@ -83,11 +83,11 @@ public class Gest_Classifica : MonoBehaviour {
                                
                                 iz -= 1000000000;
                                 iz = (100000000 - iz);
-                                int cdd = iz / 1440;
-                                iz -= cdd * 1440;
-                                int ch =  iz / 60;
-                                iz -= ch * 60;
-                                txtPunti[contaconte].text = "Billionaire "+cdd.ToString()+"g "+ch.ToString()+"h "+iz.ToString()+"m";
+                                int giorni = iz / 1440;
+                                iz -= giorni * 1440;
+                                int ore =  iz / 60;
+                                iz -= ore * 60;
+                                txtPunti[contaconte].text = "Billionaire "+giorni.ToString()+"g "+ore.ToString()+"h "+iz.ToString()+"m";
                          }
                           txtPosizio[contaconte].text = (contaconte + 1).ToString() + "°";
 
@@ -116,9 +116,9 @@ public class Gest_Classifica : MonoBehaviour {
         txtwaiter.enabled = false;
         Debug.Log("Riga "+riga+"   "+fasso);
         string pa = "?";
-        int coyntbil = 8;
+        int contariga = 8;
         string parole = string.Empty;
-        int flipnome = -1;
+        int campo = -1;
         int ivalue;
         int tpos = 0;
         for (int i = 0; i < riga.Length; i++)
@@ -128,7 +128,7 @@ public class Gest_Classifica : MonoBehaviour {
 
                 // -1 reads the player position; 0, 1 and 2 cycle through position, name and score
                 // per row.
-                switch (flipnome)
+                switch (campo)
                 {
                     case -1:
                         pa = parole;
@@ -143,48 +143,48 @@ public class Gest_Classifica : MonoBehaviour {
                         else
                         {
                         Debug.Log("pos "+tpos.ToString());
-                        flipnome++;
+                        campo++;
                         }
                         break;
                     case 0:
                         // Highlights the row whose position matches the player's.
                         if (tpos == int.Parse(parole))
                         {
-                            txtPosizio[coyntbil - 1].color = Color.white;
-                            txtNome[coyntbil - 1].color = Color.white;
-                            txtPunti[coyntbil - 1].color = Color.white;
+                            txtPosizio[contariga - 1].color = Color.white;
+                            txtNome[contariga - 1].color = Color.white;
+                            txtPunti[contariga - 1].color = Color.white;
                           
                         }
-                        txtPosizio[coyntbil-1].text = parole + "°";
-                        flipnome++;
+                        txtPosizio[contariga-1].text = parole + "°";
+                        campo++;
                         break;
                     case 1:
-                        txtNome[coyntbil - 1].text = parole;
-                        flipnome++;
+                        txtNome[contariga - 1].text = parole;
+                        campo++;
                         break;
                     case 2:
                         ivalue = int.Parse(parole);
                         if (ivalue < 1000000000)
                         {
-                            txtPunti[coyntbil - 1].text = ivalue.ToString("N0");
+                            txtPunti[contariga - 1].text = ivalue.ToString("N0");
                         }
                         else
                         {
 
                             ivalue -= 1000000000;
                             ivalue = (100000000 - ivalue);
-                            int cdd = ivalue / 1440;
-                            ivalue -= cdd * 1440;
-                            int ch = ivalue / 60;
-                            ivalue -= ch * 60;
+                            int giorni = ivalue / 1440;
+                            ivalue -= giorni * 1440;
+                            int ore = ivalue / 60;
+                            ivalue -= ore * 60;
                             // Same decoding as in riempitutto, but with the suffix d instead of g.
-                            txtPunti[coyntbil - 1].text = "Billionaire " + cdd.ToString() + "d " + ch.ToString() + "h " + ivalue.ToString() + "m";
+                            txtPunti[contariga - 1].text = "Billionaire " + giorni.ToString() + "d " + ore.ToString() + "h " + ivalue.ToString() + "m";
                         }
             
-                        flipnome = 0;
+                        campo = 0;
 
                         // No bound check here, so more triples than rows throws.
-                        coyntbil++;
+                        contariga++;
 
 
 

@@ -542,16 +542,16 @@ public class Gestore : MonoBehaviour
 
 		mytmp = (int)((DateTime.Now - DataInizioGioco).TotalSeconds);
 
-		int temp1 = mytmp / 86400; // 1 giorno 24 h
-		mytmp = mytmp - (temp1 * 86400);
+		int giorni = mytmp / 86400; // 1 giorno 24 h
+		mytmp = mytmp - (giorni * 86400);
 
-		int temp2 = mytmp / 3600; // 1 ora 60 minuti
-		mytmp = mytmp - (temp2 * 3600);
+		int ore = mytmp / 3600; // 1 ora 60 minuti
+		mytmp = mytmp - (ore * 3600);
 
-		int temp3 = mytmp / 60; // 1 minuto 60 secondi
-		mytmp = mytmp - (temp3 * 60);
+		int minuti = mytmp / 60; // 1 minuto 60 secondi
+		mytmp = mytmp - (minuti * 60);
 
-		txt_timedaInizio.text = temp1.ToString () + "d " + temp2.ToString () + "° " + temp3.ToString () + "' " + mytmp.ToString () + "''";
+		txt_timedaInizio.text = giorni.ToString () + "d " + ore.ToString () + "° " + minuti.ToString () + "' " + mytmp.ToString () + "''";
 	}
 
 
@@ -854,18 +854,18 @@ public class Gestore : MonoBehaviour
     {
         int modulo = DollaridaAggiungere;
         int resto;
-        int iii = 1;
+        int unita = 1;
 
         for (int i = 0; i < 9; i++)
         {
             resto = modulo % 10;
             if (resto > 0)
             {
-                DollaridaAggiungere = DollaridaAggiungere - iii;
-                DollariTotali = DollariTotali + iii;
-                DollariCassa = DollariCassa + iii;
+                DollaridaAggiungere = DollaridaAggiungere - unita;
+                DollariTotali = DollariTotali + unita;
+                DollariCassa = DollariCassa + unita;
             }
-            iii = iii * 10;
+            unita = unita * 10;
             modulo = modulo / 10;
         }
         deltatimesalvataggio = 0.8f;
@@ -958,8 +958,8 @@ public class Gestore : MonoBehaviour
         }
 
         int mytmp = 0;
-        int temp2;
-        int temp3;
+        int ore;
+        int minuti;
 
         if (valoredasalvare == 0)
         {
@@ -976,15 +976,15 @@ public class Gestore : MonoBehaviour
 
 
         mytmp = valoredasalvare;
-        int temp1 = mytmp / 1440;
-        mytmp = mytmp - (temp1 * 1440);
+        int giorni = mytmp / 1440;
+        mytmp = mytmp - (giorni * 1440);
 
-        temp2 = mytmp / 60;
-        mytmp = mytmp - (temp2 * 60);
+        ore = mytmp / 60;
+        mytmp = mytmp - (ore * 60);
 
-        temp3 = mytmp;
+        minuti = mytmp;
 
-        txtseBillionario2.text =temp1.ToString()+"d "+ temp2.ToString() + "h " + temp3.ToString() + "m";
+        txtseBillionario2.text =giorni.ToString()+"d "+ ore.ToString() + "h " + minuti.ToString() + "m";
 
     }
 
@@ -1893,19 +1893,19 @@ public class Gestore : MonoBehaviour
 
 
         int mytmp = 0;
-        int temp2;
-        int temp3;
+        int ore;
+        int minuti;
 
         mytmp = valoredasalvare;
-        int temp1 = mytmp / 1440;
-        mytmp = mytmp - (temp1 * 1440);
+        int giorni = mytmp / 1440;
+        mytmp = mytmp - (giorni * 1440);
 
-        temp2 = mytmp / 60;
-        mytmp = mytmp - (temp2 * 60);
+        ore = mytmp / 60;
+        mytmp = mytmp - (ore * 60);
 
-        temp3 = mytmp;
+        minuti = mytmp;
 
-        txtTimebillioninPanel.text= "in : "+temp1.ToString() + "d " + temp2.ToString() + "h " + temp3.ToString() + "m";
+        txtTimebillioninPanel.text= "in : "+giorni.ToString() + "d " + ore.ToString() + "h " + minuti.ToString() + "m";
     }
 
     public void RestartBusiness()

@@ -57,7 +57,7 @@ public class MiniG_Accoppia : MonoBehaviour {
 		objGameOver.SetActive (false);
 		BaseMinigamer.SetActive (true);
 		int casuale = 0;
-		int casualefalso = 0;
+		int postrovata = 0;
 		int indtrovato = 0;
 		// All tiles must be cleared to -1 first, because the shuffle below finds free slots by a
 		// negative indice.
@@ -79,11 +79,11 @@ public class MiniG_Accoppia : MonoBehaviour {
 					indtrovato++;
 				}
 				if(indtrovato==casuale){
-					casualefalso=y;
+					postrovata=y;
 					break;
 				}
 			}
-			myGMiniBusSu [casualefalso].imposta (x,MyGestore.mondoCorrente);
+			myGMiniBusSu [postrovata].imposta (x,MyGestore.mondoCorrente);
 		}
 		for (int x = 0; x < 12; x++) {
 			casuale=Random.Range(0,12-x);
@@ -93,11 +93,11 @@ public class MiniG_Accoppia : MonoBehaviour {
 					indtrovato++;
 				}
 				if(indtrovato==casuale){
-					casualefalso=y;
+					postrovata=y;
 					break;
 				}
 			}
-			myGMiniBusgiu [casualefalso].imposta (x,MyGestore.mondoCorrente);
+			myGMiniBusgiu [postrovata].imposta (x,MyGestore.mondoCorrente);
 		}
 		// The extra 0.48 s keeps the "n0" label at 12 for nearly half a second after the clock
 		// starts; 12.48 shows as 12.
@@ -227,14 +227,14 @@ public class MiniG_Accoppia : MonoBehaviour {
 	public void RilasciaBusserUp(){
 		xpos=Input.mousePosition.x;
 		ypos=Input.mousePosition.y;
-		int indfalso = 0;
+		int indvicino = 0;
 		float dist=10000000;
 		float distcur=0f;
 		for (int x = 0; x < 12; x++) {
 			distcur=((xpos-myGMiniBusgiu[x].xinipos)*(xpos-myGMiniBusgiu[x].xinipos))+
 					((ypos-myGMiniBusgiu[x].yinipos)*(ypos-myGMiniBusgiu[x].yinipos));
 			if(distcur<dist){
-				indfalso=x;
+				indvicino=x;
 				dist=distcur;
 			}
 		}
@@ -242,18 +242,18 @@ public class MiniG_Accoppia : MonoBehaviour {
 			distcur=((xpos-myGMiniBusSu[x].xinipos)*(xpos-myGMiniBusSu[x].xinipos))+
 				((ypos-myGMiniBusSu[x].yinipos)*(ypos-myGMiniBusSu[x].yinipos));
 			if(distcur<dist){
-				indfalso=-1;
+				indvicino=-1;
 				dist=distcur;
 
 			}
 		}
 		// The tile always returns home; a correct match then hides both tiles instead.
 		myGMiniBusSu [lastSelectedUp].riposizionaOrigine ();
-		if (indfalso>=0 && inselezioneUp) {
-			int indfalso2 = myGMiniBusgiu [indfalso].indice;
-			if (indfalso2 == myGMiniBusSu [lastSelectedUp].indice) {
+		if (indvicino>=0 && inselezioneUp) {
+			int indicevicino = myGMiniBusgiu [indvicino].indice;
+			if (indicevicino == myGMiniBusSu [lastSelectedUp].indice) {
 				objBusSu [lastSelectedUp].SetActive (false);
-				objBusGiu [indfalso].SetActive (false);
+				objBusGiu [indvicino].SetActive (false);
 			}
 		}
 		controllaCompletezza ();
@@ -299,14 +299,14 @@ public class MiniG_Accoppia : MonoBehaviour {
 	public void RilasciaBusserDown(){
 		xpos=Input.mousePosition.x;
 		ypos=Input.mousePosition.y;
-		int indfalso = 0;
+		int indvicino = 0;
 		float dist=10000000;
 		float distcur=0f;
 		for (int x = 0; x < 12; x++) {
 			distcur=((xpos-myGMiniBusSu[x].xinipos)*(xpos-myGMiniBusSu[x].xinipos))+
 				((ypos-myGMiniBusSu[x].yinipos)*(ypos-myGMiniBusSu[x].yinipos));
 			if(distcur<dist){
-				indfalso=x;
+				indvicino=x;
 				dist=distcur;
 			}
 		}
@@ -314,17 +314,17 @@ public class MiniG_Accoppia : MonoBehaviour {
 			distcur=((xpos-myGMiniBusgiu[x].xinipos)*(xpos-myGMiniBusgiu[x].xinipos))+
 				((ypos-myGMiniBusgiu[x].yinipos)*(ypos-myGMiniBusgiu[x].yinipos));
 			if(distcur<dist){
-				indfalso=-1;
+				indvicino=-1;
 				dist=distcur;
 
 			}
 		}
 		myGMiniBusgiu [lastSelectedDown].riposizionaOrigine ();
-		if (indfalso>=0 && inselezioneDown) {
-			int indfalso2 = myGMiniBusSu [indfalso].indice;
-			if (indfalso2 == myGMiniBusgiu [lastSelectedDown].indice) {
+		if (indvicino>=0 && inselezioneDown) {
+			int indicevicino = myGMiniBusSu [indvicino].indice;
+			if (indicevicino == myGMiniBusgiu [lastSelectedDown].indice) {
 				objBusGiu [lastSelectedDown].SetActive (false);
-				objBusSu [indfalso].SetActive (false);
+				objBusSu [indvicino].SetActive (false);
 			}
 		}
 		controllaCompletezza ();

@@ -203,7 +203,7 @@ public class MiniG_Bicchiere : MonoBehaviour {
 	/// Compares local position with local bounds, so the coin and the glass must share a parent for
 	/// the test to hold.
 	/// </summary>
-	private bool testDendroBicc(){
+	private bool testDentroBicc(){
 		bool dentro = false;
 		xpos = MoneteSparse [lastSelected].transform.localPosition.x;
 		ypos = MoneteSparse [lastSelected].transform.localPosition.y;
@@ -220,7 +220,7 @@ public class MiniG_Bicchiere : MonoBehaviour {
 	/// </summary>
 	public void RilasciaMoneta(){
 		bool moneta_Dentro;
-		moneta_Dentro = testDendroBicc ();
+		moneta_Dentro = testDentroBicc ();
 		inselezione=false;
 		MoneteSparse [lastSelected].transform.position = new Vector2 (xposini, yposini);
 		if (moneta_Dentro) {

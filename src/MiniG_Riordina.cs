@@ -50,7 +50,7 @@ public class MiniG_Riordina : MonoBehaviour {
 		startedTime = false;
 		int casuale = 0;
 		int indtrovato = 0;
-		int casualefalso = 0;
+		int postrovata = 0;
 		inselezione = false;
 		objGameOver.SetActive (false);
 		BaseMinigamer.SetActive (true);
@@ -66,11 +66,11 @@ public class MiniG_Riordina : MonoBehaviour {
 					indtrovato++;
 				}
 				if(indtrovato==casuale){
-					casualefalso=y;
+					postrovata=y;
 					break;
 				}
 			}
-			myGMiniBus [casualefalso].imposta (x,MyGestore.mondoCorrente);
+			myGMiniBus [postrovata].imposta (x,MyGestore.mondoCorrente);
 		}
 		// Marks each slot right or wrong; a shuffle that lands in order ends the game at once.
 		controllaEsattezza ();
@@ -226,21 +226,21 @@ public class MiniG_Riordina : MonoBehaviour {
 		}
 		xpos=Input.mousePosition.x;
 		ypos=Input.mousePosition.y;
-		int indfalso = 0;
+		int indvicino = 0;
 		float dist=10000000;
 		float distcur=0f;
 		for (int x = 0; x < 12; x++) {
 			distcur=((xpos-myGMiniBus[x].xinipos)*(xpos-myGMiniBus[x].xinipos))+
 					((ypos-myGMiniBus[x].yinipos)*(ypos-myGMiniBus[x].yinipos));
 			if(distcur<dist){
-				indfalso=x;
+				indvicino=x;
 				dist=distcur;
 			}
 		}
 		// The target's index is saved before it is overwritten so the two can be swapped.
-		int pscambio=myGMiniBus [indfalso].indice;
+		int pscambio=myGMiniBus [indvicino].indice;
 
-		myGMiniBus [indfalso].imposta (myGMiniBus [lastSelected].indice,MyGestore.mondoCorrente);
+		myGMiniBus [indvicino].imposta (myGMiniBus [lastSelected].indice,MyGestore.mondoCorrente);
 		myGMiniBus [lastSelected].imposta (pscambio,MyGestore.mondoCorrente);
 		// The dragged tile goes back to its slot; only the businesses shown were swapped.
 		objBus [lastSelected].transform.position = new Vector2 (xposini, yposini);

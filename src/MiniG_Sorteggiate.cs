@@ -178,15 +178,15 @@ public class MiniG_Sorteggiate : MonoBehaviour
 
     void controllaEsattezza()
     {
-        int cosa = 0;
+        int controllaatt = 0;
         for (int i = 0; i < 12; i++)
         {
             if (MyMiniGBus[i].indice >= 0)
             {
-                cosa++;
+                controllaatt++;
             }
         }
-        if (cosa >= 12)
+        if (controllaatt >= 12)
         {	// ho terminato le 12
             fineGioco(true);
         }
@@ -194,28 +194,28 @@ public class MiniG_Sorteggiate : MonoBehaviour
 
     float completezza()
     {
-        int cosa = 0;
+        int controllaatt = 0;
         for (int i = 0; i < 12; i++)
         {
             if (MyMiniGBus[i].indice >= 0)
             {
-                cosa++;
+                controllaatt++;
             }
         }
-        return cosa / 12f;
+        return controllaatt / 12f;
     }
 
     int contatoregiusti()
     {
-        int cosa = 0;
+        int controllaatt = 0;
         for (int i = 0; i < 12; i++)
         {
             if (MyMiniGBus[i].indice >= 0)
             {
-                cosa++;
+                controllaatt++;
             }
         }
-        return cosa;
+        return controllaatt;
     }
 
     public void RilasciaBusser()
@@ -224,14 +224,14 @@ public class MiniG_Sorteggiate : MonoBehaviour
         ypos = Input.mousePosition.y;
         int pos = 0;
         float dist = 10000000f;
-        float temp = 0f;
+        float distcur = 0f;
         for (int i = 0; i < 12; i++)
         {
-            temp = ((xpos - MyMiniGBus[i].xinipos) * (xpos - MyMiniGBus[i].xinipos)) + ((ypos - MyMiniGBus[i].yinipos) * (ypos - MyMiniGBus[i].yinipos));
-            if (temp < dist)
+            distcur = ((xpos - MyMiniGBus[i].xinipos) * (xpos - MyMiniGBus[i].xinipos)) + ((ypos - MyMiniGBus[i].yinipos) * (ypos - MyMiniGBus[i].yinipos));
+            if (distcur < dist)
             {
                 pos = i;
-                dist = temp;
+                dist = distcur;
             }
         }
         Debug.Log("aa " + pos.ToString());

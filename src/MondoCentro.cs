@@ -204,15 +204,15 @@ public class MondoCentro : MonoBehaviour {
     /// </summary>
     void finisciScrolla(float timo)
     {
-        float finticchio = timo * velscroll;
+        float passo = timo * velscroll;
         if(valfinescrollo == 0)
         {
             // valfinescrollo 0 means the release did not pass the threshold, so the object springs
             // back to zero offset and the index stays.
             if(xDaScrollare > 0)
             {
-                CentroObj.transform.Translate(Vector3.left * finticchio);
-                xDaScrollare = xDaScrollare - finticchio;
+                CentroObj.transform.Translate(Vector3.left * passo);
+                xDaScrollare = xDaScrollare - passo;
                 if (xDaScrollare < 0)
                 {
                     CentroObj.transform.Translate(Vector3.left * xDaScrollare);
@@ -224,8 +224,8 @@ public class MondoCentro : MonoBehaviour {
             }
             else if (xDaScrollare <= 0)
             {
-                CentroObj.transform.Translate(Vector3.right * finticchio);
-                xDaScrollare = xDaScrollare + finticchio;
+                CentroObj.transform.Translate(Vector3.right * passo);
+                xDaScrollare = xDaScrollare + passo;
                 if (xDaScrollare > 0)
                 {
                     CentroObj.transform.Translate(Vector3.left * xDaScrollare);
@@ -239,8 +239,8 @@ public class MondoCentro : MonoBehaviour {
         }
         else if (valfinescrollo == 1)
         {
-            CentroObj.transform.Translate(Vector3.left * finticchio);
-            xDaScrollare = xDaScrollare - finticchio;
+            CentroObj.transform.Translate(Vector3.left * passo);
+            xDaScrollare = xDaScrollare - passo;
             if (xDaScrollare <= (-dimscrenno * 2))
             {
                 float differenzo = (-dimscrenno * 2) - xDaScrollare;
@@ -259,8 +259,8 @@ public class MondoCentro : MonoBehaviour {
         }
         else if (valfinescrollo == 2)
         {
-            CentroObj.transform.Translate(Vector3.left * finticchio);
-            xDaScrollare = xDaScrollare - finticchio;
+            CentroObj.transform.Translate(Vector3.left * passo);
+            xDaScrollare = xDaScrollare - passo;
             if (xDaScrollare <= (-dimscrenno * 4))
             {
                 float differenzo = (-dimscrenno * 4) - xDaScrollare;
@@ -277,8 +277,8 @@ public class MondoCentro : MonoBehaviour {
         }
         else if (valfinescrollo == -1)
         {
-            CentroObj.transform.Translate(Vector3.right * finticchio);
-            xDaScrollare = xDaScrollare + finticchio;
+            CentroObj.transform.Translate(Vector3.right * passo);
+            xDaScrollare = xDaScrollare + passo;
             if (xDaScrollare >= (dimscrenno * 2))
             {
                 float differenzo = xDaScrollare - (dimscrenno * 2);
@@ -293,8 +293,8 @@ public class MondoCentro : MonoBehaviour {
         }
         else if (valfinescrollo == -2)
         {
-            CentroObj.transform.Translate(Vector3.right * finticchio);
-            xDaScrollare = xDaScrollare + finticchio;
+            CentroObj.transform.Translate(Vector3.right * passo);
+            xDaScrollare = xDaScrollare + passo;
             if (xDaScrollare >= (dimscrenno * 4))
             {
                 float differenzo = xDaScrollare - (dimscrenno * 4);
